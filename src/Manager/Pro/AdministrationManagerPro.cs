@@ -1,9 +1,7 @@
 namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 {
     using Valvavel.Core.Persistence;
-    using Tallatix.BusinessComponents.Administration.Constants;
     using Tallatix.BusinessComponents.Administration.Objects;
-    using Tallatix.BusinessComponents.Administration.Objects.Interfaces;
     using Tallatix.BusinessComponents.Core.Objects;
 
     /// <summary>

@@ -3,11 +3,8 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
     using System.Collections.Generic;
     using Valvavel.Core.Persistence;
     using Valvavel.Core.Persistence.Runtime;
-    using Tallatix.BusinessComponents.Administration.Constants;
     using Tallatix.BusinessComponents.Administration.Objects;
-    using Tallatix.BusinessComponents.Administration.Objects.Interfaces;
     using Tallatix.BusinessComponents.Core.Objects;
-    using Tallatix.BusinessComponents.Core.Objects.Interfaces;
     using Tallatix.BusinessComponents.Administration.Objects.Pro;
 
     /// <summary>
@@ -19,9 +16,29 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
         private CompanyAddressEntityPro _entityPro;
         private EntityAccessor<CompanyAddressEntityPro> _accessorEntityPro;
 
+        /// <summary>
+        /// Id 0 makes a new address; another id loads that row.
+        /// </summary>
+        public CompanyAddressPersisterPro(int id)
+            : this(new EntityAccessor<CompanyAddressEntityPro>(), null)
+        {
+            _entityPro = LoadOrCreate(_accessorEntityPro, CompanyAddressEntityPro.Fields.Id, id);
+        }
+
+        public CompanyAddressPersisterPro(EntityAccessor<CompanyAddressEntityPro> accessor, CompanyAddressEntityPro entity)
+        {
+            _accessorEntityPro = accessor;
+            _entityPro = entity;
+        }
+
         public CompanyAddressEntityPro CompanyAddressEntityPro
         {
             get { return _entityPro; }
+        }
+
+        public override void ShallowSave()
+        {
+            Save(_accessorEntityPro, _entityPro, _entityPro.Id == 0);
         }
 
         public override void ShallowDelete()

@@ -7,27 +7,26 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 	using System.Collections.Generic;
 	
 	using System.Diagnostics.CodeAnalysis;
-	using Hmg.Core.Persistence;
-	using Hmg.Core.Persistence.Runtime;
-	using Hmg.Core.Persistence.Expressions;
+	using Valvavel.Core.Persistence;
+	using Valvavel.Core.Persistence.Runtime;
 
 	[GeneratedCode("Tallatix EntityDesigner", "3.0")]
 	public sealed class CompanyEntityPro : Tallatix.BusinessComponents.Core.Objects.ChangeInfoEntity, IEntity, IEntityHandleProvider, IEntityDataHandler
 	{
 		private Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro.IData _data;
-		private Hmg.Core.Persistence.IEntityContext _context;
+		private Valvavel.Core.Persistence.IEntityContext _context;
 		
 		private CompanyEntityPro() : this(null)
 		{}
 		
 		private Dictionary<IRelationInfo, IRelatedEntityCollection> _relatedEntitiesCache = new Dictionary<IRelationInfo, IRelatedEntityCollection>();
 
-		private CompanyEntityPro(Hmg.Core.Persistence.IEntityContext context)
+		private CompanyEntityPro(Valvavel.Core.Persistence.IEntityContext context)
 		{
 			_context = context;
 		}
 
-		Hmg.Core.Persistence.IEntityData Hmg.Core.Persistence.IEntityDataHandler.Data
+		Valvavel.Core.Persistence.IEntityData Valvavel.Core.Persistence.IEntityDataHandler.Data
 		{
 			get
 			{ 
@@ -40,7 +39,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 			}
 		}
 
-		Hmg.Core.Persistence.IEntityContext Hmg.Core.Persistence.IEntity.Context
+		Valvavel.Core.Persistence.IEntityContext Valvavel.Core.Persistence.IEntity.Context
 		{
 			get 
 			{ 
@@ -697,280 +696,280 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 			private Fields()
 			{}
 			
-			private static Hmg.Core.Persistence.IFieldInfo _id = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Id");
-			public static Hmg.Core.Persistence.IFieldInfo Id
+			private static Valvavel.Core.Persistence.IFieldInfo _id = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Id");
+			public static Valvavel.Core.Persistence.IFieldInfo Id
 			{
 				get
 				{
 					return _id;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _name = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Name");
-			public static Hmg.Core.Persistence.IFieldInfo Name
+			private static Valvavel.Core.Persistence.IFieldInfo _name = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Name");
+			public static Valvavel.Core.Persistence.IFieldInfo Name
 			{
 				get
 				{
 					return _name;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _name2 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Name2");
-			public static Hmg.Core.Persistence.IFieldInfo Name2
+			private static Valvavel.Core.Persistence.IFieldInfo _name2 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Name2");
+			public static Valvavel.Core.Persistence.IFieldInfo Name2
 			{
 				get
 				{
 					return _name2;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _betriebsnr = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Betriebsnr");
-			public static Hmg.Core.Persistence.IFieldInfo Betriebsnr
+			private static Valvavel.Core.Persistence.IFieldInfo _betriebsnr = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Betriebsnr");
+			public static Valvavel.Core.Persistence.IFieldInfo Betriebsnr
 			{
 				get
 				{
 					return _betriebsnr;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _createdOn = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "CreatedOn");
-			public static Hmg.Core.Persistence.IFieldInfo CreatedOn
+			private static Valvavel.Core.Persistence.IFieldInfo _createdOn = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "CreatedOn");
+			public static Valvavel.Core.Persistence.IFieldInfo CreatedOn
 			{
 				get
 				{
 					return _createdOn;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _createdBy = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "CreatedBy");
-			public static Hmg.Core.Persistence.IFieldInfo CreatedBy
+			private static Valvavel.Core.Persistence.IFieldInfo _createdBy = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "CreatedBy");
+			public static Valvavel.Core.Persistence.IFieldInfo CreatedBy
 			{
 				get
 				{
 					return _createdBy;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _modifiedOn = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "ModifiedOn");
-			public static Hmg.Core.Persistence.IFieldInfo ModifiedOn
+			private static Valvavel.Core.Persistence.IFieldInfo _modifiedOn = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "ModifiedOn");
+			public static Valvavel.Core.Persistence.IFieldInfo ModifiedOn
 			{
 				get
 				{
 					return _modifiedOn;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _modifiedBy = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "ModifiedBy");
-			public static Hmg.Core.Persistence.IFieldInfo ModifiedBy
+			private static Valvavel.Core.Persistence.IFieldInfo _modifiedBy = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "ModifiedBy");
+			public static Valvavel.Core.Persistence.IFieldInfo ModifiedBy
 			{
 				get
 				{
 					return _modifiedBy;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _waehrung = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Waehrung");
-			public static Hmg.Core.Persistence.IFieldInfo Waehrung
+			private static Valvavel.Core.Persistence.IFieldInfo _waehrung = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Waehrung");
+			public static Valvavel.Core.Persistence.IFieldInfo Waehrung
 			{
 				get
 				{
 					return _waehrung;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _kostenstellen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Kostenstellen");
-			public static Hmg.Core.Persistence.IFieldInfo Kostenstellen
+			private static Valvavel.Core.Persistence.IFieldInfo _kostenstellen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Kostenstellen");
+			public static Valvavel.Core.Persistence.IFieldInfo Kostenstellen
 			{
 				get
 				{
 					return _kostenstellen;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _datev = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Datev");
-			public static Hmg.Core.Persistence.IFieldInfo Datev
+			private static Valvavel.Core.Persistence.IFieldInfo _datev = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Datev");
+			public static Valvavel.Core.Persistence.IFieldInfo Datev
 			{
 				get
 				{
 					return _datev;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _uSTpflichtig = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "USTpflichtig");
-			public static Hmg.Core.Persistence.IFieldInfo USTpflichtig
+			private static Valvavel.Core.Persistence.IFieldInfo _uSTpflichtig = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "USTpflichtig");
+			public static Valvavel.Core.Persistence.IFieldInfo USTpflichtig
 			{
 				get
 				{
 					return _uSTpflichtig;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahnung1 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnung1");
-			public static Hmg.Core.Persistence.IFieldInfo Mahnung1
+			private static Valvavel.Core.Persistence.IFieldInfo _mahnung1 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnung1");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahnung1
 			{
 				get
 				{
 					return _mahnung1;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahnung2 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnung2");
-			public static Hmg.Core.Persistence.IFieldInfo Mahnung2
+			private static Valvavel.Core.Persistence.IFieldInfo _mahnung2 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnung2");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahnung2
 			{
 				get
 				{
 					return _mahnung2;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahnung3 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnung3");
-			public static Hmg.Core.Persistence.IFieldInfo Mahnung3
+			private static Valvavel.Core.Persistence.IFieldInfo _mahnung3 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnung3");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahnung3
 			{
 				get
 				{
 					return _mahnung3;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _vatId = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "VatId");
-			public static Hmg.Core.Persistence.IFieldInfo VatId
+			private static Valvavel.Core.Persistence.IFieldInfo _vatId = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "VatId");
+			public static Valvavel.Core.Persistence.IFieldInfo VatId
 			{
 				get
 				{
 					return _vatId;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _ktoRahmen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "KtoRahmen");
-			public static Hmg.Core.Persistence.IFieldInfo KtoRahmen
+			private static Valvavel.Core.Persistence.IFieldInfo _ktoRahmen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "KtoRahmen");
+			public static Valvavel.Core.Persistence.IFieldInfo KtoRahmen
 			{
 				get
 				{
 					return _ktoRahmen;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _wJahrMon = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "WJahrMon");
-			public static Hmg.Core.Persistence.IFieldInfo WJahrMon
+			private static Valvavel.Core.Persistence.IFieldInfo _wJahrMon = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "WJahrMon");
+			public static Valvavel.Core.Persistence.IFieldInfo WJahrMon
 			{
 				get
 				{
 					return _wJahrMon;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _kontoLen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "KontoLen");
-			public static Hmg.Core.Persistence.IFieldInfo KontoLen
+			private static Valvavel.Core.Persistence.IFieldInfo _kontoLen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "KontoLen");
+			public static Valvavel.Core.Persistence.IFieldInfo KontoLen
 			{
 				get
 				{
 					return _kontoLen;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahnungsArt = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "MahnungsArt");
-			public static Hmg.Core.Persistence.IFieldInfo MahnungsArt
+			private static Valvavel.Core.Persistence.IFieldInfo _mahnungsArt = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "MahnungsArt");
+			public static Valvavel.Core.Persistence.IFieldInfo MahnungsArt
 			{
 				get
 				{
 					return _mahnungsArt;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _erstesEuroJahr = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "ErstesEuroJahr");
-			public static Hmg.Core.Persistence.IFieldInfo ErstesEuroJahr
+			private static Valvavel.Core.Persistence.IFieldInfo _erstesEuroJahr = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "ErstesEuroJahr");
+			public static Valvavel.Core.Persistence.IFieldInfo ErstesEuroJahr
 			{
 				get
 				{
 					return _erstesEuroJahr;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahngebuehr1 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahngebuehr1");
-			public static Hmg.Core.Persistence.IFieldInfo Mahngebuehr1
+			private static Valvavel.Core.Persistence.IFieldInfo _mahngebuehr1 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahngebuehr1");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahngebuehr1
 			{
 				get
 				{
 					return _mahngebuehr1;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahngebuehr2 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahngebuehr2");
-			public static Hmg.Core.Persistence.IFieldInfo Mahngebuehr2
+			private static Valvavel.Core.Persistence.IFieldInfo _mahngebuehr2 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahngebuehr2");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahngebuehr2
 			{
 				get
 				{
 					return _mahngebuehr2;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahngebuehr3 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahngebuehr3");
-			public static Hmg.Core.Persistence.IFieldInfo Mahngebuehr3
+			private static Valvavel.Core.Persistence.IFieldInfo _mahngebuehr3 = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahngebuehr3");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahngebuehr3
 			{
 				get
 				{
 					return _mahngebuehr3;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahnzinsen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnzinsen");
-			public static Hmg.Core.Persistence.IFieldInfo Mahnzinsen
+			private static Valvavel.Core.Persistence.IFieldInfo _mahnzinsen = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnzinsen");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahnzinsen
 			{
 				get
 				{
 					return _mahnzinsen;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _mahnbetrag = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnbetrag");
-			public static Hmg.Core.Persistence.IFieldInfo Mahnbetrag
+			private static Valvavel.Core.Persistence.IFieldInfo _mahnbetrag = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Mahnbetrag");
+			public static Valvavel.Core.Persistence.IFieldInfo Mahnbetrag
 			{
 				get
 				{
 					return _mahnbetrag;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _fmahnbetrag = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Fmahnbetrag");
-			public static Hmg.Core.Persistence.IFieldInfo Fmahnbetrag
+			private static Valvavel.Core.Persistence.IFieldInfo _fmahnbetrag = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Fmahnbetrag");
+			public static Valvavel.Core.Persistence.IFieldInfo Fmahnbetrag
 			{
 				get
 				{
 					return _fmahnbetrag;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _fmahnberechnung = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Fmahnberechnung");
-			public static Hmg.Core.Persistence.IFieldInfo Fmahnberechnung
+			private static Valvavel.Core.Persistence.IFieldInfo _fmahnberechnung = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Fmahnberechnung");
+			public static Valvavel.Core.Persistence.IFieldInfo Fmahnberechnung
 			{
 				get
 				{
 					return _fmahnberechnung;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _reserved = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Reserved");
-			public static Hmg.Core.Persistence.IFieldInfo Reserved
+			private static Valvavel.Core.Persistence.IFieldInfo _reserved = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Reserved");
+			public static Valvavel.Core.Persistence.IFieldInfo Reserved
 			{
 				get
 				{
 					return _reserved;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _lReserved = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "lReserved");
-			public static Hmg.Core.Persistence.IFieldInfo lReserved
+			private static Valvavel.Core.Persistence.IFieldInfo _lReserved = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "lReserved");
+			public static Valvavel.Core.Persistence.IFieldInfo lReserved
 			{
 				get
 				{
 					return _lReserved;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _periodeMax = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "PeriodeMax");
-			public static Hmg.Core.Persistence.IFieldInfo PeriodeMax
+			private static Valvavel.Core.Persistence.IFieldInfo _periodeMax = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "PeriodeMax");
+			public static Valvavel.Core.Persistence.IFieldInfo PeriodeMax
 			{
 				get
 				{
 					return _periodeMax;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _handelsRegisterNr = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "HandelsRegisterNr");
-			public static Hmg.Core.Persistence.IFieldInfo HandelsRegisterNr
+			private static Valvavel.Core.Persistence.IFieldInfo _handelsRegisterNr = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "HandelsRegisterNr");
+			public static Valvavel.Core.Persistence.IFieldInfo HandelsRegisterNr
 			{
 				get
 				{
 					return _handelsRegisterNr;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _registerGericht = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "RegisterGericht");
-			public static Hmg.Core.Persistence.IFieldInfo RegisterGericht
+			private static Valvavel.Core.Persistence.IFieldInfo _registerGericht = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "RegisterGericht");
+			public static Valvavel.Core.Persistence.IFieldInfo RegisterGericht
 			{
 				get
 				{
 					return _registerGericht;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _steuer = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Steuer");
-			public static Hmg.Core.Persistence.IFieldInfo Steuer
+			private static Valvavel.Core.Persistence.IFieldInfo _steuer = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "Steuer");
+			public static Valvavel.Core.Persistence.IFieldInfo Steuer
 			{
 				get
 				{
 					return _steuer;
 				}
 			}
-			private static Hmg.Core.Persistence.IFieldInfo _vOKSClient = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "VOKSClient");
-			public static Hmg.Core.Persistence.IFieldInfo VOKSClient
+			private static Valvavel.Core.Persistence.IFieldInfo _vOKSClient = new FieldInfo(typeof(Tallatix.BusinessComponents.Administration.Objects.Manager.Pro.CompanyEntityPro), "VOKSClient");
+			public static Valvavel.Core.Persistence.IFieldInfo VOKSClient
 			{
 				get
 				{
@@ -978,7 +977,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 				}
 			}
 
-			private static Hmg.Core.Persistence.IFieldInfo[] _all = new Hmg.Core.Persistence.IFieldInfo[] 
+			private static Valvavel.Core.Persistence.IFieldInfo[] _all = new Valvavel.Core.Persistence.IFieldInfo[] 
 			{
 				_id, _name, _name2, _betriebsnr, _createdOn, _createdBy, _modifiedOn, _modifiedBy, _waehrung, _kostenstellen, _datev, _uSTpflichtig, _mahnung1, _mahnung2, _mahnung3, _vatId, _ktoRahmen, _wJahrMon, _kontoLen, _mahnungsArt, _erstesEuroJahr, _mahngebuehr1, _mahngebuehr2, _mahngebuehr3, _mahnzinsen, _mahnbetrag, _fmahnbetrag, _fmahnberechnung, _reserved, _lReserved, _periodeMax, _handelsRegisterNr, _registerGericht, _steuer, _vOKSClient
 			};
@@ -997,7 +996,7 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 			private Relations()
 			{}
 			
-			private static Hmg.Core.Persistence.IRelationInfo[] _all = new Hmg.Core.Persistence.IRelationInfo[] 
+			private static Valvavel.Core.Persistence.IRelationInfo[] _all = new Valvavel.Core.Persistence.IRelationInfo[] 
 			{
 				
 			};

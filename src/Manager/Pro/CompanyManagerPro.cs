@@ -310,12 +310,12 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
         {
 
             Framework.IApplication2 application = null;
-            ValnoTec.ILXDBManager dbManager = null;
+            LXBASELib.ILXDBManager dbManager = null;
             try
             {
                 application = AlternateCompanyPersisterPro.CreateApplicationComObject();
 
-                dbManager = (ValnoTec.ILXDBManager)application.GetService("DBManager");
+                dbManager = (LXBASELib.ILXDBManager)application.GetService("DBManager");
                 string id = dbManager.ActiveCompanyGUID;
 
                 var manager = Instance.GetManager<IAdministrationManager>();

@@ -14,6 +14,15 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
         private CompanyEntityPro _entityPro;
         private EntityAccessor<CompanyEntityPro> _accessorEntityPro;
 
+        /// <summary>
+        /// Id 0 makes a new company; another id loads that row.
+        /// </summary>
+        public CompanyPersisterPro(int id)
+        {
+            _accessorEntityPro = new EntityAccessor<CompanyEntityPro>();
+            _entityPro = LoadOrCreate(_accessorEntityPro, CompanyEntityPro.Fields.Id, id);
+        }
+
         #region Properties
 
         public CompanyEntityPro CompanyEntityPro
@@ -24,6 +33,14 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
             }
         }
 
+        #endregion
+
+        #region Save
+
+        public override void ShallowSave()
+        {
+            Save(_accessorEntityPro, _entityPro, _entityPro.Id == 0);
+        }
         #endregion
 
         #region Delete

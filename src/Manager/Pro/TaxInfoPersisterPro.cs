@@ -23,6 +23,19 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 
         #endregion fields
 
+        /// <summary>
+        /// Takes the company's entity and those of both tax offices; either office may be missing.
+        /// </summary>
+        public TaxInfoPersisterPro(CompanyPersisterPro companyPersister, TaxOfficePersisterPro vatTaxOfficePersister,
+            TaxOfficePersisterPro wageTaxOfficePersister)
+        {
+            _companyEntityPro = companyPersister.CompanyEntityPro;
+            _vatTaxOfficePersisterPro = vatTaxOfficePersister;
+            _wageTaxOfficePersisterPro = wageTaxOfficePersister;
+            _vatTaxOfficeEntityPro = vatTaxOfficePersister == null ? null : vatTaxOfficePersister.TaxOfficeEntityPro;
+            _wageTaxOfficeEntityPro = wageTaxOfficePersister == null ? null : wageTaxOfficePersister.TaxOfficeEntityPro;
+        }
+
         #region methods
 
         /// <summary>

@@ -17,6 +17,21 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 
         #endregion fields
 
+        /// <summary>
+        /// Id 0 makes a new address; another id loads that row.
+        /// </summary>
+        public TaxOfficeAddressPersisterPro(int id)
+            : this(new EntityAccessor<TaxOfficeAddressEntityPro>(), null)
+        {
+            _entityPro = LoadOrCreate(_accessorEntityPro, TaxOfficeAddressEntityPro.Fields.Id, id);
+        }
+
+        public TaxOfficeAddressPersisterPro(EntityAccessor<TaxOfficeAddressEntityPro> accessor, TaxOfficeAddressEntityPro entity)
+        {
+            _accessorEntityPro = accessor;
+            _entityPro = entity;
+        }
+
         #region properties
 
         /// <summary>
@@ -29,6 +44,11 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
         #endregion properties
 
         #region methods
+
+        public override void ShallowSave()
+        {
+            Save(_accessorEntityPro, _entityPro, _entityPro.Id == 0);
+        }
 
         /// <summary>
         /// Deletes only the address row through the entity accessor. The base class is not called.

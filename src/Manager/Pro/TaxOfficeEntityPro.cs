@@ -3,8 +3,8 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
     using System;
     using System.CodeDom.Compiler;
     using System.Collections.Generic;
-    using Hmg.Core.Persistence;
-    using Hmg.Core.Persistence.Runtime;
+    using Valvavel.Core.Persistence;
+    using Valvavel.Core.Persistence.Runtime;
 
     /// <summary>
     /// <see cref="TaxOfficeEntityPro"/> contains all generated entity code.

@@ -21,6 +21,26 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 
         #endregion fields
 
+        /// <summary>
+        /// Id 0 makes a new tax office of the given type; another id loads that row.
+        /// </summary>
+        public TaxOfficePersisterPro(int id, TaxOfficeType taxOfficeType)
+            : this(new EntityAccessor<TaxOfficeEntityPro>(), null)
+        {
+            _entityPro = LoadOrCreate(_accessorEntityPro, TaxOfficeEntityPro.Fields.Id, id);
+            if (id == 0)
+            {
+                _entityPro.Type = (int)taxOfficeType;
+            }
+        }
+
+        public TaxOfficePersisterPro(EntityAccessor<TaxOfficeEntityPro> accessor, TaxOfficeEntityPro entity)
+        {
+            _accessorEntityPro = accessor;
+            _entityPro = entity;
+            _accessorCommEntityPro = new EntityAccessor<TaxOfficeCommEntityPro>();
+        }
+
         #region properties
 
         /// <summary>
@@ -63,6 +83,11 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
         #endregion properties
 
         #region methods
+
+        public override void ShallowSave()
+        {
+            Save(_accessorEntityPro, _entityPro, _entityPro.Id == 0);
+        }
 
         /// <summary>
         /// Deletes only the tax office row. Its contact entries are not deleted here.
