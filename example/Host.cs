@@ -27,7 +27,7 @@ namespace Example
         {
             bool isNew = !File.Exists(Path.Combine(dataFolder, "Global.db"));
             Directory.CreateDirectory(dataFolder);
-            PersistenceKernel.Instance.Configure(dataFolder, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema"));
+            PersistenceKernel.Instance.Configure(dataFolder, Path.Combine(Path.GetDirectoryName(typeof(Host).Assembly.Location), "Schema"));
 
             SessionInstance session = SessionInstance.Start(user);
             session.RegisterManager(new AdministrationManagerPro());
