@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Valvavel.Core.Persistence;
 using Tallatix.BusinessComponents.Core.Objects;
 
@@ -67,34 +68,21 @@ namespace Tallatix.BusinessComponents.Administration.Objects
 
         public IGroupCollection GroupList
         {
-            get
-            {
-                if (_groupList == null)
-                {
-                    _groupList = _manager.GetGroupList(this);
-                    foreach (Group group in _groupList)
-                    {
-                        AddChild(group);
-                    }
-                }
-                return _groupList;
-            }
+            get { return _groupList ?? (_groupList = AddChildren(_manager.GetGroupList(this))); }
         }
 
         public IEmployeeGroupCollection EmployeeGroupList
         {
-            get
+            get { return _employeeGroupList ?? (_employeeGroupList = AddChildren(_manager.GetEmployeeGroupList(this))); }
+        }
+
+        private T AddChildren<T>(T list) where T : IEnumerable
+        {
+            foreach (BusinessObjectBase child in list)
             {
-                if (_employeeGroupList == null)
-                {
-                    _employeeGroupList = _manager.GetEmployeeGroupList(this);
-                    foreach (EmployeeGroup employeeGroup in _employeeGroupList)
-                    {
-                        AddChild(employeeGroup);
-                    }
-                }
-                return _employeeGroupList;
+                AddChild(child);
             }
+            return list;
         }
     }
 
