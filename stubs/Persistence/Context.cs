@@ -33,9 +33,11 @@ namespace Valvavel.Core.Persistence.Runtime
             return context;
         }
 
+        /// <summary>
+        /// A context like the named one; its providers are made on first use.
+        /// </summary>
         public IEntityContext CloneContext(string name)
         {
-            GetContext(name);
             return new EntityContext(this, true);
         }
     }
