@@ -65,16 +65,52 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
             var currentProfessionalContext = contextManager.GetContext("Professional");
             info.AlternateContext = contextManager.CloneContext("Professional");
             info.AlternateContextScope = new EntityContextScope(info.AlternateContext);
-            var dbManager = (ILXDBManager)CreateApplicationComObject().GetService("DBManager");
-            // Opens the company with this id through the host application's database manager; the
-            // returned COM object is freed only in UnmanagedCleanup.
-            info.AlternateNativeConnection = (ILXDatabase)dbManager.OpenCompany(id, -3);
-            // The current "Global" provider is cloned so the alternate context gets its own
-            // instance instead of sharing the current one.
-            var hybridProvider = (IDatabaseProvider)((ICloneable)currentProfessionalContext.GetProviderInstance("Global")).Clone();
-            info.AlternateContext.SetProviderInstance(hybridProvider);
-            info.AlternateProvider = info.AlternateContext.GetProviderInstance("Company");
-            info.AlternateConnection = new DatabaseConnectionScope(info.AlternateProvider);
+            IApplication2 application = null;
+            ILXDBManager dbManager = null;
+            try
+            {
+                application = CreateApplicationComObject();
+                dbManager = (ILXDBManager)application.GetService("DBManager");
+                // Opens the company with this id through the host application's database manager; the
+                // returned COM object is freed only in UnmanagedCleanup.
+                info.AlternateNativeConnection = (ILXDatabase)dbManager.OpenCompany(id, -3);
+                // The current "Global" provider is cloned so the alternate context gets its own
+                // instance instead of sharing the current one.
+                var hybridProvider = (IDatabaseProvider)((ICloneable)currentProfessionalContext.GetProviderInstance("Global")).Clone();
+                info.AlternateContext.SetProviderInstance(hybridProvider);
+                info.AlternateProvider = info.AlternateContext.GetProviderInstance("Company");
+                info.AlternateConnection = new DatabaseConnectionScope(info.AlternateProvider);
+            }
+            catch
+            {
+                // A failed open releases what it made, as the cleanup would, so the previous context
+                // is current again and the host closes the company.
+                if (info.AlternateProvider != null)
+                {
+                    ((IDisposable)info.AlternateProvider).Dispose();
+                }
+                info.AlternateContextScope.Dispose();
+                ((IDisposable)info.AlternateContext).Dispose();
+                if (info.AlternateNativeConnection != null)
+                {
+                    Marshal.ReleaseComObject(info.AlternateNativeConnection);
+                }
+                throw;
+            }
+            finally
+            {
+                // Release the service before the application that handed it out; the opened database
+                // stays with info.
+                if (dbManager != null)
+                {
+                    Marshal.ReleaseComObject(dbManager);
+                }
+
+                if (application != null)
+                {
+                    Marshal.ReleaseComObject(application);
+                }
+            }
             return info;
         }
 
