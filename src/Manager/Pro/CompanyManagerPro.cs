@@ -43,17 +43,16 @@ namespace Tallatix.BusinessComponents.Administration.Objects.Manager.Pro
 
         public override ICompany OpenAlternateCompany(object companyId)
         {
-            // The formatted message is built and then dropped, so opening a second alternate
-            // company without disposing the first neither throws nor logs.
+            // Opening a second alternate company without disposing the first throws.
             if (this._alternateCompanyOpen != 0)
             {
-                String.Format(System.Globalization.CultureInfo.InvariantCulture, "Alternate Company with id {0} was not disposed.", this._alternateCompanyOpen);
+                throw new InvalidOperationException(String.Format(System.Globalization.CultureInfo.InvariantCulture, "Alternate Company with id {0} was not disposed.", this._alternateCompanyOpen));
             }
             // The cast throws InvalidCastException unless companyId is a boxed Int32; a boxed long
-            // or short fails too.
-            this._alternateCompanyOpen = (Int32)companyId;
-
+            // or short fails too. The id is kept only once the company is open.
             AlternateCompanyPersisterPro persister = new AlternateCompanyPersisterPro((Int32)companyId, this);
+
+            this._alternateCompanyOpen = (Int32)companyId;
 
             return new Company(Instance, persister, this);
         }
